@@ -7,7 +7,7 @@ using UnityEngine;
 public class JoystickBackgroundGUI : MonoBehaviour {
 	public GameObject textureTop;  
 	public SwitchGUI background = new SwitchGUI();
-	public Location location = new Location();
+	public TextureAnchor location = new TextureAnchor();
 		
 	float GUIalpha = 1f;
 	int countNum;
@@ -31,7 +31,7 @@ public class JoystickBackgroundGUI : MonoBehaviour {
 			background.down();
 		
 		if (background.texture!=null)
-			location.updateLocation();
+			location.update();
 	}
 	
 	public virtual void OnGUI() {  
