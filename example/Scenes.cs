@@ -13,6 +13,8 @@ public static class Scenes
 				manager.AddComponent<gameManager>();
 				manager.AddComponent<gameKing>();
 				new GameObject("starter").AddComponent<starterScript>();
+				Resources.Add("housead", HouseAd("housead", false));
+				Resources.Add("housead_more_btn", HouseAd("housead_more_btn", true));
 				break;
 			case 1:
 				new GameObject("scorerT").AddComponent<GUIText>();
@@ -20,6 +22,9 @@ public static class Scenes
 				Button("play", 3, false, false);
 				Button("continue", 0, true, true);
 				Button("quit", 0, true, false);
+				new GameObject("ads").AddComponent<ads_inhouse_more>();
+				At("UICamera", 0, -10).AddComponent<Camera>();
+				Clickable("more_btn", 1180, 80, null).AddComponent<more_games>();
 				break;
 			case 2:
 				new GameObject("loading").AddComponent<loadingBar>();
@@ -48,6 +53,31 @@ public static class Scenes
 		button.levelLoad = levelLoad;
 		button.quitOnHit = quitOnHit;
 		button.startGameLevel = startGameLevel;
+	}
+
+	// A house ad prefab: houseadnew sits four levels down, where NGUI puts a widget under its root.
+	static GameObject HouseAd(string name, bool moreButton)
+	{
+		GameObject root = new GameObject(name), widget = root;
+		foreach (string level in new[] { "panel", "anchor", "widget", "banner" })
+		{
+			GameObject child = new GameObject(level);
+			child.transform.parent = widget.transform;
+			widget = child;
+		}
+		widget.AddComponent<houseadnew>().tempmat = new Material();
+		if (moreButton) Clickable("more_games", 640, 200, root).AddComponent<more_btn>();
+		return root;
+	}
+
+	// A 100x60 pixel collider that the UICamera's rays can hit.
+	static GameObject Clickable(string name, float x, float y, GameObject parent)
+	{
+		GameObject g = new GameObject(name);
+		g.transform.position = new Vector3(x, y, 0);
+		g.transform.parent = parent ? parent.transform : null;
+		g.AddComponent<Collider>().size = new Vector3(100, 60, 1);
+		return g;
 	}
 
 	static Texture2D Blank(string name)

@@ -99,15 +99,13 @@ namespace UnityEngine
 	// Fetches its address over HTTP when created; a failed fetch leaves it empty.
 	public class WWW
 	{
-		static HttpClient client;
 		byte[] bytes = new byte[0];
 
 		public WWW(string url)
 		{
 			try
 			{
-				if (client == null) client = new HttpClient();
-				bytes = client.GetByteArrayAsync(url).Result;
+				using (HttpClient client = new HttpClient()) bytes = client.GetByteArrayAsync(url).Result;
 			}
 			catch (Exception e) { Debug.Log("WWW " + url + ": " + e.GetBaseException().Message); }
 		}
