@@ -49,10 +49,10 @@ public class gameKing : MonoBehaviour {
 	
 	// Keeps the better of the won level's saved rating and starsTotal.
 	public void saveValues () {
-		int level = gameLevel - 7;
-		if (starsTotal > (int)GetType().GetField(starName(level)).GetValue(this)) {
-			GetType().GetField(starName(level)).SetValue(this, starsTotal);
-			PlayerPrefs.SetInt(starName(level), starsTotal);
+		string star = starName(gameLevel - 7);
+		if (starsTotal > (int)GetType().GetField(star).GetValue(this)) {
+			GetType().GetField(star).SetValue(this, starsTotal);
+			PlayerPrefs.SetInt(star, starsTotal);
 		}
 	}
 	
