@@ -21,16 +21,6 @@ public class AdTests
 		Program.Command("frames 2");
 	}
 
-	static string Output(params string[] commands)
-	{
-		TextWriter console = Console.Out;
-		StringWriter output = new StringWriter();
-		Console.SetOut(output);
-		try { foreach (string c in commands) Program.Command(c); }
-		finally { Console.SetOut(console); }
-		return output.ToString();
-	}
-
 	static UITexture Banner() { return GameObject.Find("banner").GetComponent<UITexture>(); }
 
 	// A proxy that gives every request the same reply.
@@ -58,7 +48,7 @@ public class AdTests
 		Program.Command("click 85 740");
 		Assert.Equal(320, Banner().material.mainTexture.width);
 		Assert.Equal(50, Banner().material.mainTexture.height);
-		Assert.Contains("OpenURL http://jalberex.welbevel.com/landing.php?s=YOUR_AD_SPACE_ID", Output("send banner OnClick"));
+		Assert.Contains("OpenURL http://jalberex.welbevel.com/landing.php?s=YOUR_AD_SPACE_ID", GameTests.Output("send banner OnClick"));
 	}
 
 	[Theory]
@@ -69,7 +59,7 @@ public class AdTests
 		HttpClient.DefaultProxy = new WebProxy("http://127.0.0.1:" + Replying(reply));
 		Program.Command("click 85 740");
 		Assert.Null(Banner());
-		Assert.DoesNotContain("OpenURL", Output("send banner OnClick"));
+		Assert.DoesNotContain("OpenURL", GameTests.Output("send banner OnClick"));
 	}
 
 	[Fact]
@@ -88,10 +78,10 @@ public class AdTests
 	[Fact]
 	public void EachMoreGamesColliderOpensTheStoreAndAClickBesideDoesNot()
 	{
-		Assert.Contains("OpenURL market://search?q=pub:JalbeRex", Output("click 1180 80"));
-		Assert.DoesNotContain("OpenURL", Output("click 1180 200"));
+		Assert.Contains("OpenURL market://search?q=pub:JalbeRex", GameTests.Output("click 1180 80"));
+		Assert.DoesNotContain("OpenURL", GameTests.Output("click 1180 200"));
 		Program.Command("click 85 640");
-		Assert.Contains("OpenURL market://search?q=pub:JalbeRex", Output("click 640 200"));
-		Assert.DoesNotContain("OpenURL", Output("click 640 300"));
+		Assert.Contains("OpenURL market://search?q=pub:JalbeRex", GameTests.Output("click 640 200"));
+		Assert.DoesNotContain("OpenURL", GameTests.Output("click 640 300"));
 	}
 }

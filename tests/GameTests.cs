@@ -31,7 +31,8 @@ public class GameTests
 		Assert.Equal(scene, Application.loadedLevel);
 	}
 
-	static string Output(params string[] commands)
+	// What the commands print.
+	internal static string Output(params string[] commands)
 	{
 		TextWriter console = Console.Out;
 		StringWriter output = new StringWriter();
