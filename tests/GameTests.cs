@@ -101,11 +101,12 @@ public class GameTests
 	public void AKillWinsSavesTheRatingOpensTheNextLevelAndTheMenuShowsTheScore()
 	{
 		Play(8);
-		Run("set Animal charnotDead false", "set shotVersion text 0", "set killedVersion text 1", "frames 2");
+		Run("set Animal charnotDead false", "set shotVersion text 1", "set killedVersion text 1", "frames 2");
 		int score = King().levelScore;
 		Run("set killedVersion text 2", "frames 2");
 		Assert.Equal(7, Application.loadedLevel);
-		Assert.Equal(3, PlayerPrefs.GetInt("star_A", 0));
+		Assert.Equal(2, King().starsTotal);
+		Assert.Equal(2, PlayerPrefs.GetInt("star_A", 0));
 		Assert.Equal(2, PlayerPrefs.GetInt("tracksUnlocked", 0));
 		Program.Start();
 		Run("frames 2");

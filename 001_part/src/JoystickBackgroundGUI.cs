@@ -15,7 +15,7 @@ public class JoystickBackgroundGUI : MonoBehaviour {
 	private Joystick joystick;
 	public GUIStyle noGuiStyle;
 	
-	public virtual void Main(){
+	public virtual void Awake(){
 		joystick = GetComponent(typeof(Joystick)) as Joystick;
 	}
 	

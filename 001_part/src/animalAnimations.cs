@@ -190,13 +190,12 @@ public class animalAnimations: MonoBehaviour{
 		    
 		    	transform.position = Vector3.SmoothDamp(transform.position, targetPosition, ref yVelocity, 0.3f, walkSpeed);
 		    	
-		    	  // Arrival is judged only by truncated x, so 4.9 and 4.1 count as equal and z is
-		    	  // ignored.
+		    	  // Arrival is judged by truncated x and z, so 4.9 and 4.1 count as equal.
 		    	  countingY = (int)targetPosition.x;
 		      
                vectorPositionX = (int)transform.position.x;
 				 
-			if(countingY != vectorPositionX ){
+			if(countingY != vectorPositionX || (int)targetPosition.z != (int)transform.position.z){
 				 
 				   
 				rotation = Quaternion.LookRotation(targetPosition - transform.position);

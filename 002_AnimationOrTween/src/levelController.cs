@@ -151,7 +151,9 @@ public class levelController : MonoBehaviour
 
        
 		// This is the default star rating before a kill. With no penalty, 65 seconds or more left
-		// gives 3 stars. Once the kill branch runs, starCaught from scoreMaker replaces it.
+		// gives 3 stars. Once the kill branch runs, starCaught from scoreMaker replaces it, and the
+		// dead flag keeps it.
+		if (!dead)
 		if (scorer == 1500 && (int)timerCount >= 65)
 		{
 			gameManager.GetComponentInChildren<gameKing>().starsTotal = 3;
