@@ -23,8 +23,8 @@ public class animalAnimations: MonoBehaviour{
 	/// <summary>
 	/// Starts at -1 so the first advance selects index 0.
 	/// </summary>
-	private int startcode = -1;
-	private int startcodemove = -1;
+	private int animIndex = -1;
+	private int moveIndex = -1;
 	
 	public bool charnotDead = true;		// true = alive - false = dead
 	public bool charnotAlert = true;
@@ -38,7 +38,7 @@ public class animalAnimations: MonoBehaviour{
 	private Vector3 targetPosition;
 
 	
-	private Vector3 yVelocity = Vector3.zero;
+	private Vector3 velocity = Vector3.zero;
 
 	private Quaternion rotation;
 	
@@ -61,7 +61,7 @@ public class animalAnimations: MonoBehaviour{
 
 	public GUIText countController;
 
-	private int Gcontroller;
+	private int animalsLeft;
 
 	public bool multialertControl = true;
 
@@ -95,10 +95,6 @@ public class animalAnimations: MonoBehaviour{
 	
 	public virtual void Update() {	
 	
-		int countingY;
-
-		int vectorPositionX;
-		
 		movetimeset = movetimeset - 1;
 
 		// Clearing the flag hides this shot from any later reader in the same frame.
@@ -114,10 +110,10 @@ public class animalAnimations: MonoBehaviour{
 			dualClone = false;
 			
 			// int.Parse throws unless the counter holds an integer; "3" becomes "2".
-			Gcontroller = int.Parse(countController.guiText.text);
-			Gcontroller = Gcontroller - 1;
+			animalsLeft = int.Parse(countController.guiText.text);
+			animalsLeft = animalsLeft - 1;
 			
-			countController.guiText.text = Gcontroller + "";
+			countController.guiText.text = animalsLeft + "";
 			
 		}else if(dualClone == true){
 			
@@ -167,18 +163,18 @@ public class animalAnimations: MonoBehaviour{
 
 		if(movetimeset <= 0 && charnotDead == true && charnotAlert == true){
 			   
-			    if(startcodemove < animRotateAndMove.Length - 1){
-			    	startcodemove = startcodemove + 1;
+			    if(moveIndex < animRotateAndMove.Length - 1){
+			    	moveIndex = moveIndex + 1;
 			    }else{
-			    	startcodemove = 0;
+			    	moveIndex = 0;
 			    }
 			      
 			    // momentTiming needs an entry for every waypoint index.
-			    movetimeset = momentTiming[startcodemove];
+			    movetimeset = momentTiming[moveIndex];
 				    
-				targetPosition.x = animRotateAndMove[startcodemove].transform.position.x;
-			    targetPosition.y = animRotateAndMove[startcodemove].transform.position.y;
-			    targetPosition.z = animRotateAndMove[startcodemove].transform.position.z;
+				targetPosition.x = animRotateAndMove[moveIndex].transform.position.x;
+			    targetPosition.y = animRotateAndMove[moveIndex].transform.position.y;
+			    targetPosition.z = animRotateAndMove[moveIndex].transform.position.z;
 
 		    }
          
@@ -188,14 +184,10 @@ public class animalAnimations: MonoBehaviour{
 		        // Pinning y keeps the movement at the current height.
 		        targetPosition.y = transform.position.y;
 		    
-		    	transform.position = Vector3.SmoothDamp(transform.position, targetPosition, ref yVelocity, 0.3f, walkSpeed);
+		    	transform.position = Vector3.SmoothDamp(transform.position, targetPosition, ref velocity, 0.3f, walkSpeed);
 		    	
 		    	  // Arrival is judged by truncated x and z, so 4.9 and 4.1 count as equal.
-		    	  countingY = (int)targetPosition.x;
-		      
-               vectorPositionX = (int)transform.position.x;
-				 
-			if(countingY != vectorPositionX || (int)targetPosition.z != (int)transform.position.z){
+			if((int)targetPosition.x != (int)transform.position.x || (int)targetPosition.z != (int)transform.position.z){
 				 
 				   
 				rotation = Quaternion.LookRotation(targetPosition - transform.position);
@@ -209,16 +201,16 @@ public class animalAnimations: MonoBehaviour{
 			}else{
 			   // movingTrue makes each arrival pick one idle clip, cycling through animSeq.
 			   if(movingTrue == true){		
-			        if(startcode < animSeq.Length - 1){
+			        if(animIndex < animSeq.Length - 1){
 			    	  
-			    	  startcode = startcode + 1;
+			    	  animIndex = animIndex + 1;
 			      
 			         }else{
-			    	   startcode = 0;
+			    	   animIndex = 0;
 			          }
 			    	
 			  
-                animation.CrossFade(animSeq[startcode].name + "");           
+                animation.CrossFade(animSeq[animIndex].name);           
 		        movingTrue = false;
 			  }
 		    }
