@@ -78,8 +78,8 @@ public class houseadnew : MonoBehaviour {
 			yield break;
 		}
 		
-		bannerurl = arr[1].ToString ();
-		www = new WWW(arr[2].ToString () );
+		bannerurl = arr[1];
+		www = new WWW(arr[2]);
 		
 		// The 300x250 size is only a starting size; LoadImageIntoTexture resizes the texture to
 		// the downloaded image.
@@ -92,9 +92,8 @@ public class houseadnew : MonoBehaviour {
 		newObjectWidth =  bwidth;
 		newObjectHeight =  bheight;
 		
-		// Integer division happens before the cast, so on screens smaller than 800x600 both
-		// factors are zero.
-		Vector3 scale = new Vector3((float)(Screen.width/800), (float)(Screen.height/600), 1.0F);
+		// Integer division, so on screens smaller than 800x600 both factors are zero.
+		Vector3 scale = new Vector3(Screen.width/800, Screen.height/600, 1.0F);
 		
 		loadedinfo = true;
 		

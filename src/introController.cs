@@ -18,8 +18,7 @@ public class introController : MonoBehaviour
 	{
 		Manager = GameObject.Find("gameManagerCNTRL").gameObject;
 		scoreBound = GameObject.Find("scorerT").guiText;
-		int scoreValue = Manager.GetComponentInChildren<gameKing>().gameScore;
-		scoreBound.guiText.text = "Score: " + scoreValue;
+		scoreBound.guiText.text = "Score: " + Manager.GetComponentInChildren<gameKing>().gameScore;
 	}
 	
 	// Update is called once per frame
